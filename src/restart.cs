@@ -1,0 +1,38 @@
+using UnityEngine;
+
+public class restart : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+	   void OnEnable()
+    {
+        
+        EasyTouch.On_TouchDown += On_TouchDown;
+    }
+    void OnDisable()
+    {
+        UnsubscribeEvent();
+    }
+    void OnDestroy()
+    {
+        UnsubscribeEvent();
+    }
+    void UnsubscribeEvent()
+    {
+        EasyTouch.On_TouchDown -= On_TouchDown;
+  
+    }
+    void On_TouchDown(Gesture gesture)
+    {
+
+        Application.LoadLevel(Application.loadedLevel);
+    }
+}
