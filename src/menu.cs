@@ -23,7 +23,7 @@ public class menu : MonoBehaviour {
     void Start()
     {
         Time.timeScale = 1;
-        if (PlayerPrefs.HasKey("sterowanie"))
+        if (!PlayerPrefs.HasKey("sterowanie"))
         {
             PlayerPrefs.SetInt("sterowanie", 0);
             PlayerPrefs.SetInt("trasa", 1);
@@ -64,6 +64,7 @@ public class menu : MonoBehaviour {
                                     {
                                         liczik++;
                                         auto_obecne.renderer.material.mainTexture = auta[liczik];
+                                        PlayerPrefs.SetInt("auto", liczik);
                                     }
                                 }
                                 if (hit.transform.name == "lewo")
@@ -72,6 +73,7 @@ public class menu : MonoBehaviour {
                                     {
                                         liczik--;
                                         auto_obecne.renderer.material.mainTexture = auta[liczik];
+                                        PlayerPrefs.SetInt("auto", liczik);
                                     }
                                 }
                                 if (hit.transform.name == "sterowanie1")
