@@ -46,9 +46,7 @@ namespace UnityEngine
 
 	public class Camera : Component
 	{
-		public float fieldOfView = 60;
-		public float nearClipPlane = 0.3f;
-		public float farClipPlane = 1000;
+		private const float fieldOfView = 60, nearClipPlane = 0.3f, farClipPlane = 1000;
 		private Matrix4x4? projection;
 
 		public static Camera main
@@ -128,9 +126,7 @@ namespace UnityEngine
 
 	public class Collider : Component
 	{
-		public Vector3 size = new Vector3(1, 1, 1);
-
-		public Bounds bounds { get { return new Bounds { center = transform.position, extents = size / 2 }; } }
+		public Bounds bounds { get { return new Bounds { center = transform.position, extents = new Vector3(0.5f, 0.5f, 0.5f) }; } }
 	}
 
 	public class WheelCollider : Collider
