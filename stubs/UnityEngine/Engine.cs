@@ -38,7 +38,7 @@ namespace UnityEngine
 			foreach (Invocation invocation in invokes.FindAll(i => i.due <= Time.time))
 			{
 				invokes.Remove(invocation);
-				if (objects.Contains(invocation.behaviour.gameObject)) invocation.behaviour.Send(invocation.method, null);
+				invocation.behaviour.Send(invocation.method, null);
 			}
 			foreach (GameObject go in objects.ToArray())
 			{
