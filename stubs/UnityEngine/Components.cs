@@ -46,7 +46,9 @@ namespace UnityEngine
 
 	public class Camera : Component
 	{
-		private const float fieldOfView = 60, nearClipPlane = 0.3f, farClipPlane = 1000;
+		private const float nearClipPlane = 0.3f, farClipPlane = 1000;
+		// The tangent of half the vertical field of view, 60°.
+		private static readonly float halfViewTangent = (float)Math.Tan(Mathf.PI / 6);
 		private Matrix4x4? projection;
 
 		public static Camera main
@@ -60,7 +62,7 @@ namespace UnityEngine
 
 		public Vector3 ScreenToWorldPoint(Vector3 position)
 		{
-			float halfHeight = position.z * (float)Math.Tan(fieldOfView * Mathf.PI / 360);
+			float halfHeight = position.z * halfViewTangent;
 			float halfWidth = halfHeight * Screen.width / Screen.height;
 			return transform.position + new Vector3((position.x / Screen.width * 2 - 1) * halfWidth, (position.y / Screen.height * 2 - 1) * halfHeight, position.z);
 		}
@@ -93,7 +95,7 @@ namespace UnityEngine
 			get
 			{
 				if (projection.HasValue) return projection.Value;
-				float focal = 1 / (float)Math.Tan(fieldOfView * Mathf.PI / 360);
+				float focal = 1 / halfViewTangent;
 				Matrix4x4 matrix = new Matrix4x4();
 				matrix[0] = focal * Screen.height / Screen.width;
 				matrix[5] = focal;
