@@ -9,7 +9,7 @@ public static class Program
 {
 	static readonly Dictionary<string, GameObject> scene = new Dictionary<string, GameObject>();
 	static readonly string[] menuTargets = { "Start", "Opcje", "Start_wyscig", "Wyjscie", "Credits", "prawo", "lewo", "sterowanie1", "sterowanie2", "sterowanie3", "wstecz_z_opcji", "trasa", "prawo_trasa", "lewo_trasa" };
-	static readonly string[] trackTargets = { "nastepnamisja", "menu" };
+	static readonly string[] trackTargets = { "nastepnamisja", "menu", "acc", "break", "lewo", "prawo", "pause", "resume" };
 
 	public static void Main()
 	{
@@ -153,17 +153,17 @@ public static class Program
 			script.EngineTorque = 400 + 100 * i;
 			script.leftJoystick = joystick;
 		}
+		Targets(trackTargets);
 		sterowanie controls = Make("sterowanie").AddComponent<sterowanie>();
-		// break subscribes before acc, so a touch, which reaches both, leaves the car accelerating.
-		controls.brk = Make("break").AddComponent<@break>().gameObject;
-		controls.acc = Make("acc").AddComponent<acc>().gameObject;
-		controls.left = Make("lewo").AddComponent<lewo>().gameObject;
-		controls.right = Make("prawo").AddComponent<prawo>().gameObject;
+		controls.brk = scene["break"].AddComponent<@break>().gameObject;
+		controls.acc = scene["acc"].AddComponent<acc>().gameObject;
+		controls.left = scene["lewo"].AddComponent<lewo>().gameObject;
+		controls.right = scene["prawo"].AddComponent<prawo>().gameObject;
 		controls.kolo = joystick.gameObject;
 		controls.akcelerometr = Make("akcelerometr").AddComponent<akcelerometr>().gameObject;
-		GameObject resume = Make("resume");
+		GameObject resume = scene["resume"];
 		resume.active = false;
-		pause pause = Make("pause").AddComponent<pause>();
+		pause pause = scene["pause"].AddComponent<pause>();
 		pause.resume_button = resume;
 		resume.AddComponent<resume>().pause_button = pause.gameObject;
 		ladowanie_ptkb finish = Make("meta").AddComponent<ladowanie_ptkb>();
@@ -175,7 +175,6 @@ public static class Program
 		end.tag = "koniec";
 		end.AddComponent<Collider>().transform.position = new Vector3(0, 0, -50);
 		Make("ekran_konca").AddComponent<next>();
-		Targets(trackTargets);
 		Console.WriteLine("joystick at 700 300, radius 100");
 		Make("trasa" + Application.loadedLevel).AddComponent<trasa_gra>().nr_trasy = Application.loadedLevel;
 	}

@@ -64,6 +64,10 @@ EasyTouch.On_TouchStart -= On_TouchDown;
 	
 	
 	przyspieszenie = 10;
+		RearRightWheel.brakeTorque = 0;
+		RearLeftWheel.brakeTorque = 0;
+		FrontLeftWheel.brakeTorque = 0;
+		FrontRightWheel.brakeTorque = 0;
 	// With przyspieszenie at 10, torque is EngineTorque / ratio × 6.67; for example, 600 / 3 ×
 	// 6.67 ≈ 1333.
 	FrontLeftWheel.motorTorque = EngineTorque/GearRatio[CurrentGear]*(przyspieszenie/1.5f);
@@ -142,15 +146,19 @@ audio.pitch = 1;
 if(standart==true){
 // Full forward deflection gives EngineTorque / ratio / 1.5, and negative y gives negative torque.
 if(Mathf.Abs(leftJoystick.position.y)> 0){
+		RearRightWheel.brakeTorque = 0;
+		RearLeftWheel.brakeTorque = 0;
+		FrontLeftWheel.brakeTorque = 0;
+		FrontRightWheel.brakeTorque = 0;
 FrontLeftWheel.motorTorque = EngineTorque/GearRatio[CurrentGear]*(leftJoystick.position.y/1.5f);
 		FrontRightWheel.motorTorque = EngineTorque/GearRatio[CurrentGear]*(leftJoystick.position.y/1.5f);
 		FrontLeftWheel.motorTorque = EngineTorque/GearRatio[CurrentGear]*(leftJoystick.position.y/1.5f);
 		FrontRightWheel.motorTorque = EngineTorque/GearRatio[CurrentGear]*(leftJoystick.position.y/1.5f);
 		}
-if (Mathf.Abs(leftJoystick.position.y) < 0)
+if (leftJoystick.position.y < 0)
 {
-RearRightWheel.brakeTorque =50*leftJoystick.position.y;
-RearLeftWheel.brakeTorque = 50*leftJoystick.position.y;
+RearRightWheel.brakeTorque =50*Mathf.Abs(leftJoystick.position.y);
+RearLeftWheel.brakeTorque = 50*Mathf.Abs(leftJoystick.position.y);
 
 }
 

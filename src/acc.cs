@@ -47,7 +47,8 @@ public class acc : MonoBehaviour
 
     public virtual void On_TouchDown(Gesture gesture)
     {
-        // Every touch-down anywhere reaches this; the gesture is not checked.
+        if (player_script == null || EasyTouch.GetCurrentPickedObject(gesture.fingerIndex) != gameObject)
+            return;
         this.player_script.Acc();
     }
     //============== End Event Easy Touch

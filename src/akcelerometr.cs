@@ -22,6 +22,8 @@ public class akcelerometr : MonoBehaviour
 
     public virtual void Update()
     {
+        if (player_script == null)
+            return;
         Debug.Log(player_script.licznik_skretu);
         // Tilt sets the steering value outright each frame: x of 0.2 gives 1.0.
         player_script.licznik_skretu = Input.acceleration.x * 5;

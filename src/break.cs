@@ -46,7 +46,8 @@ public class @break : MonoBehaviour
 
     public virtual void On_TouchDown(Gesture gesture)
     {
-        // Any touch-down, wherever it lands, brakes.
+        if (player_script == null || EasyTouch.GetCurrentPickedObject(gesture.fingerIndex) != gameObject)
+            return;
         this.player_script.Break();
     }
     //============== End Event Easy Touch

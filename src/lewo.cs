@@ -44,6 +44,8 @@ public class lewo : MonoBehaviour
 
     public virtual void On_TouchDown(Gesture gesture)
     {
+        if (player_script == null || EasyTouch.GetCurrentPickedObject(gesture.fingerIndex) != gameObject)
+            return;
         // Each touch lowers steering by 0.1 and calls Lewo, stopping at -1: from 0 that takes
         // about ten touches.
         if (!(player_script.licznik_skretu <= -1))

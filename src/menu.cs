@@ -28,8 +28,9 @@ public class menu : MonoBehaviour {
             PlayerPrefs.SetInt("sterowanie", 0);
             PlayerPrefs.SetInt("trasa", 1);
         }
-        auto_obecne.renderer.material.mainTexture = auta[0];
-        trasa_obecne.renderer.material.mainTexture = trasa[0];
+        liczik = PlayerPrefs.GetInt("auto");
+        auto_obecne.renderer.material.mainTexture = auta[liczik];
+        trasa_obecne.renderer.material.mainTexture = trasa[liczik_trasa];
     }
     void Update()
     {
@@ -110,7 +111,7 @@ public class menu : MonoBehaviour {
                                 }
                                 if (hit.transform.name == "lewo_trasa")
                                 {
-                                    if (liczik_trasa > 0)
+                                    if (liczik_trasa > 1)
                                     {
                                         liczik_trasa--;
                                         trasa_obecne.renderer.material.mainTexture = trasa[liczik_trasa];

@@ -36,6 +36,8 @@ public class pause : MonoBehaviour {
 
     void On_TouchDown(Gesture gesture)
     {
+        if (EasyTouch.GetCurrentPickedObject(gesture.fingerIndex) != gameObject)
+            return;
         resume_button.active=true;
 
         active=false;

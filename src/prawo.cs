@@ -16,6 +16,8 @@ public class prawo : MonoBehaviour {
     }
 	// Update is called once per frame
 	void Update () {
+        if (player_script == null)
+            return;
         Debug.Log(player_script.licznik_skretu);
         if (EasyTouch.GetTouchCount() == 0)
         {
@@ -44,6 +46,8 @@ public class prawo : MonoBehaviour {
 
     void On_TouchDown(Gesture gesture)
     {
+        if (player_script == null || EasyTouch.GetCurrentPickedObject(gesture.fingerIndex) != gameObject)
+            return;
         if (player_script.licznik_skretu >= 1)
         {
             return;

@@ -33,6 +33,8 @@ public class restart : MonoBehaviour {
     void On_TouchDown(Gesture gesture)
     {
 
+        if (EasyTouch.GetCurrentPickedObject(gesture.fingerIndex) != gameObject)
+            return;
         Application.LoadLevel(Application.loadedLevel);
     }
 }

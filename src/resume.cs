@@ -35,6 +35,8 @@ public class resume : MonoBehaviour {
 
     void On_TouchDown(Gesture gesture)
     {
+        if (EasyTouch.GetCurrentPickedObject(gesture.fingerIndex) != gameObject)
+            return;
         pause_button.active = true;
         active = false;
 

@@ -33,6 +33,8 @@ public class sterowanie_menu : MonoBehaviour {
     }
     void On_TouchDown(Gesture gesture)
     {
+        if (EasyTouch.GetCurrentPickedObject(gesture.fingerIndex) != gameObject)
+            return;
         PlayerPrefs.SetInt("sterowanie", nr_sterowania);    
     }
 }

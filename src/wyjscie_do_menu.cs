@@ -33,6 +33,8 @@ public class wyjscie_do_menu : MonoBehaviour {
     void On_TouchDown(Gesture gesture)
     {
 
+        if (EasyTouch.GetCurrentPickedObject(gesture.fingerIndex) != gameObject)
+            return;
         Application.LoadLevel(0);
     }
 }

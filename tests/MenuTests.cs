@@ -36,8 +36,11 @@ public class MenuTests : Scene
 	[Fact]
 	public void ChosenCarIsShownSavedAndTheOnlyOneOnTheTrack()
 	{
+		PlayerPrefs.SetInt("auto", 1);
 		menu script = Menu();
 		Vector2 right = Target("prawo", 100, 100), left = Target("lewo", 300, 100);
+		Frame();
+		Assert.Equal("auto1", Shown(script.auto_obecne));
 		Frame(right);
 		Frame(right);
 		Assert.Equal("auto2", Shown(script.auto_obecne));
@@ -61,6 +64,8 @@ public class MenuTests : Scene
 		Application.AddLevel("trasa2", nothing);
 		menu script = Menu();
 		Vector2 next = Target("prawo_trasa", 100, 100), race = Target("Start_wyscig", 300, 100);
+		Frame(Target("lewo_trasa", 500, 100));
+		Assert.Equal("trasa1", Shown(script.trasa_obecne));
 		Frame(next);
 		Assert.Equal("trasa2", Shown(script.trasa_obecne));
 		Frame(race);
@@ -87,8 +92,10 @@ public class MenuTests : Scene
 	[Fact]
 	public void ControlObjectSavesItsSchemeAndTheReadoutShowsIt()
 	{
+		MainCamera();
 		Add<EasyTouch>("EasyTouch");
-		Add<sterowanie_menu>("sterowanie_menu").nr_sterowania = 2;
+		Button<sterowanie_menu>(10, 10).nr_sterowania = 2;
+		Button<sterowanie_menu>(300, 10).nr_sterowania = 1;
 		jakiesterowanie readout = Add<TextMesh>("przechylenie").gameObject.AddComponent<jakiesterowanie>();
 		readout.napis = Add<TextMesh>("napis").gameObject;
 		readout.napis1 = Add<TextMesh>("napis1").gameObject;

@@ -6,10 +6,12 @@ public class RaceTests : Scene
 	[Fact]
 	public void AccelerateDrivesTheFrontWheelsOfTheKeptCar()
 	{
+		MainCamera();
 		Add<EasyTouch>("EasyTouch");
 		Car(1);
 		PlayerCar_Script car = Car(0);
-		Add<acc>("acc");
+		Button<acc>(700, 100);
+		Button<@break>(100, 100);
 		Frames();
 		Frame(new Vector2(700, 100));
 		Assert.Equal(600f / 4 * 10 / 1.5f, car.FrontLeftWheel.motorTorque, 3);
@@ -17,18 +19,22 @@ public class RaceTests : Scene
 	}
 
 	[Fact]
-	public void BrakeHoldsAllFourWheelsAndTakesTheTorqueAway()
+	public void BrakeHoldsAllFourWheelsUntilTheCarAcceleratesAgain()
 	{
+		MainCamera();
 		Add<EasyTouch>("EasyTouch");
 		PlayerCar_Script car = Car(0);
 		car.FrontLeftWheel.motorTorque = car.FrontRightWheel.motorTorque = 500;
-		Add<@break>("break");
+		Button<@break>(100, 100);
+		Button<acc>(300, 100);
 		Frames();
 		Frame(new Vector2(100, 100));
 		Assert.Equal(0, car.FrontLeftWheel.motorTorque);
 		Assert.Equal(0, car.FrontRightWheel.motorTorque);
-		foreach (WheelCollider wheel in new[] { car.FrontLeftWheel, car.FrontRightWheel, car.RearLeftWheel, car.RearRightWheel })
-			Assert.Equal(100, wheel.brakeTorque);
+		WheelCollider[] wheels = { car.FrontLeftWheel, car.FrontRightWheel, car.RearLeftWheel, car.RearRightWheel };
+		Assert.All(wheels, wheel => Assert.Equal(100, wheel.brakeTorque));
+		Frame(new Vector2(300, 100));
+		Assert.All(wheels, wheel => Assert.Equal(0, wheel.brakeTorque));
 	}
 
 	[Fact]
@@ -81,38 +87,47 @@ public class RaceTests : Scene
 	[Fact]
 	public void JoystickDrivesAndSteersTheCar()
 	{
+		MainCamera();
+		Add<EasyTouch>("EasyTouch");
 		Joystick joystick = Add<Joystick>("kolo");
 		joystick.center = new Vector2(100, 100);
 		PlayerCar_Script car = Car(0);
 		car.standart = true;
 		car.leftJoystick = joystick;
+		Button<@break>(700, 400);
+		Frames();
+		Frame(new Vector2(700, 400));
 		Frame(new Vector2(130, 180));
+		Assert.Equal(0, car.RearLeftWheel.brakeTorque);
 		Assert.Equal(600f / 4 * 0.8f / 1.5f, car.FrontLeftWheel.motorTorque, 3);
 		Assert.Equal(16 * 0.3f, car.FrontRightWheel.steerAngle, 3);
 		Frame();
 		Assert.Equal(0, car.FrontLeftWheel.motorTorque);
 	}
 
-	static PlayerCar_Script SteerWith<T>(int touches) where T : Component, new()
+	// lewo stands at x 10 and prawo at x 300.
+	static PlayerCar_Script Steer(float x, int touches)
 	{
 		Engine.Reset();
+		MainCamera();
 		Add<EasyTouch>("EasyTouch");
 		PlayerCar_Script car = Car(0);
-		Add<T>("przycisk");
+		Button<lewo>(10, 10);
+		Button<prawo>(300, 10);
 		Frames();
-		for (int i = 0; i < touches; i++) Frame(new Vector2(10, 10));
+		for (int i = 0; i < touches; i++) Frame(new Vector2(x, 10));
 		return car;
 	}
 
 	[Fact]
 	public void SteerButtonsStepTheSteeringUpToItsEnd()
 	{
-		Assert.Equal(-0.1f, SteerWith<lewo>(1).licznik_skretu, 4);
-		PlayerCar_Script left = SteerWith<lewo>(15);
+		Assert.Equal(-0.1f, Steer(10, 1).licznik_skretu, 4);
+		PlayerCar_Script left = Steer(10, 15);
 		Assert.InRange(left.licznik_skretu, -1.15f, -1);
 		Assert.Equal(16 * left.licznik_skretu, left.FrontLeftWheel.steerAngle, 3);
-		Assert.Equal(0.1f, SteerWith<prawo>(1).licznik_skretu, 4);
-		PlayerCar_Script right = SteerWith<prawo>(15);
+		Assert.Equal(0.1f, Steer(300, 1).licznik_skretu, 4);
+		PlayerCar_Script right = Steer(300, 15);
 		Assert.InRange(right.licznik_skretu, 1, 1.15f);
 		Assert.Equal(3 * right.licznik_skretu, right.FrontRightWheel.steerAngle, 3);
 	}
@@ -131,17 +146,22 @@ public class RaceTests : Scene
 	[Fact]
 	public void PauseStopsTheGameUntilResume()
 	{
+		MainCamera();
 		Add<EasyTouch>("EasyTouch");
-		GameObject resumeButton = new GameObject("resume");
+		GameObject resumeButton = Button<resume>(300, 10).gameObject;
 		resumeButton.active = false;
-		pause pauseButton = Add<pause>("pause");
+		pause pauseButton = Button<pause>(10, 10);
 		pauseButton.resume_button = resumeButton;
-		resumeButton.AddComponent<resume>().pause_button = pauseButton.gameObject;
+		((resume)resumeButton.GetComponent(typeof(resume))).pause_button = pauseButton.gameObject;
+		Frame(new Vector2(500, 10));
+		Assert.Equal(1, Time.timeScale);
 		Frame(new Vector2(10, 10));
 		Assert.Equal(0, Time.timeScale);
 		Assert.True(resumeButton.active);
 		Assert.False(pauseButton.active);
-		Frame(new Vector2(10, 10));
+		Frame(new Vector2(500, 10));
+		Assert.Equal(0, Time.timeScale);
+		Frame(new Vector2(300, 10));
 		Assert.Equal(1, Time.timeScale);
 		Assert.False(resumeButton.active);
 		Assert.True(pauseButton.active);
@@ -154,11 +174,15 @@ public class RaceTests : Scene
 		Application.AddLevel("trasa1", () =>
 		{
 			builds++;
+			MainCamera();
 			Add<EasyTouch>("EasyTouch");
-			Add<T>("przycisk");
+			Button<T>(10, 10);
 		});
 		Application.LoadLevel(1);
 		Frame();
+		Frame(new Vector2(300, 300));
+		Assert.Equal(1, builds);
+		Assert.Equal(1, Application.loadedLevel);
 		Frame(new Vector2(10, 10));
 		return builds;
 	}

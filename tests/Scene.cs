@@ -34,6 +34,8 @@ public abstract class Scene
 	protected static PlayerCar_Script Car(int number)
 	{
 		GameObject car = new GameObject("auto" + number) { tag = "car" };
+		// Behind the camera, so that no touch picks its wheels.
+		car.transform.position = new Vector3(0, 0, -20);
 		car.AddComponent<Rigidbody>();
 		car.AddComponent<AudioSource>();
 		car.AddComponent<auto_gra>().nr_auta = number;
@@ -60,5 +62,13 @@ public abstract class Scene
 	{
 		Add<Collider>(name).transform.position = Camera.main.ScreenToWorldPoint(new Vector3(x, y, 10));
 		return new Vector2(x, y);
+	}
+
+	// A script on a touch target, which EasyTouch picks for a touch on its pixel.
+	protected static T Button<T>(float x, float y) where T : Component, new()
+	{
+		T script = Add<T>(typeof(T).Name);
+		script.gameObject.AddComponent<Collider>().transform.position = Camera.main.ScreenToWorldPoint(new Vector3(x, y, 10));
+		return script;
 	}
 }
