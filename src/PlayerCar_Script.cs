@@ -56,13 +56,6 @@ EasyTouch.On_TouchStart -= On_TouchDown;
 	
 	
 	public virtual void Acc(){
-	
-	
-	
-	
-	
-	
-	
 	przyspieszenie = 10;
 		RearRightWheel.brakeTorque = 0;
 		RearLeftWheel.brakeTorque = 0;
@@ -72,9 +65,6 @@ EasyTouch.On_TouchStart -= On_TouchDown;
 	// 6.67 ≈ 1333.
 	FrontLeftWheel.motorTorque = EngineTorque/GearRatio[CurrentGear]*(przyspieszenie/1.5f);
 		FrontRightWheel.motorTorque = EngineTorque/GearRatio[CurrentGear]*(przyspieszenie/1.5f);
-		FrontLeftWheel.motorTorque = EngineTorque/GearRatio[CurrentGear]*(przyspieszenie/1.5f);
-		FrontRightWheel.motorTorque = EngineTorque/GearRatio[CurrentGear]*(przyspieszenie/1.5f);
-	
 
 	}
 	
@@ -88,12 +78,6 @@ EasyTouch.On_TouchStart -= On_TouchDown;
 		FrontRightWheel.brakeTorque = 100;
 		FrontLeftWheel.motorTorque = 0;
 		FrontRightWheel.motorTorque = 0;
-		FrontLeftWheel.motorTorque = 0;
-		FrontRightWheel.motorTorque = 0;
-		FrontLeftWheel.motorTorque = EngineTorque/GearRatio[CurrentGear]*0;
-		FrontRightWheel.motorTorque = EngineTorque/GearRatio[CurrentGear]*0;
-		FrontLeftWheel.motorTorque = EngineTorque/GearRatio[CurrentGear]*0 ;
-		FrontRightWheel.motorTorque = EngineTorque/GearRatio[CurrentGear]*0;
 	}
 	
 	public virtual void Prawo(){
@@ -107,19 +91,6 @@ EasyTouch.On_TouchStart -= On_TouchDown;
 	
 	public virtual void On_TouchDown(Gesture gesture)
 {
-
-
-GameObject recipient = EasyTouch.GetCurrentPickedObject(gesture.fingerIndex);
-
-
-
-
-
-
-
-
-
-
 }
 	
 public virtual void Start() {
@@ -152,8 +123,6 @@ if(Mathf.Abs(leftJoystick.position.y)> 0){
 		FrontRightWheel.brakeTorque = 0;
 FrontLeftWheel.motorTorque = EngineTorque/GearRatio[CurrentGear]*(leftJoystick.position.y/1.5f);
 		FrontRightWheel.motorTorque = EngineTorque/GearRatio[CurrentGear]*(leftJoystick.position.y/1.5f);
-		FrontLeftWheel.motorTorque = EngineTorque/GearRatio[CurrentGear]*(leftJoystick.position.y/1.5f);
-		FrontRightWheel.motorTorque = EngineTorque/GearRatio[CurrentGear]*(leftJoystick.position.y/1.5f);
 		}
 if (leftJoystick.position.y < 0)
 {
@@ -164,10 +133,8 @@ RearLeftWheel.brakeTorque = 50*Mathf.Abs(leftJoystick.position.y);
 
 // A centred stick removes motor torque so the car coasts.
 if(Mathf.Abs(leftJoystick.position.y)==0){
-	FrontLeftWheel.motorTorque = EngineTorque/GearRatio[CurrentGear]*0;
-		FrontRightWheel.motorTorque = EngineTorque/GearRatio[CurrentGear]*0;
-		FrontLeftWheel.motorTorque = EngineTorque/GearRatio[CurrentGear]*0;
-		FrontRightWheel.motorTorque = EngineTorque/GearRatio[CurrentGear]*0;
+	FrontLeftWheel.motorTorque = 0;
+		FrontRightWheel.motorTorque = 0;
 		}
 
 if(Mathf.Abs(leftJoystick.position.x) < 0){
