@@ -8,7 +8,7 @@ public class bord : MonoBehaviour {
 	private Camera cam;
 
 	public virtual void Start ()
-	{ cam = GameObject.FindGameObjectWithTag("MainCamera").camera as Camera;
+	{ cam = GameObject.FindGameObjectWithTag("MainCamera").camera;
 		// A type other than 1 or 2 leaves the marker where it was placed.
 		if (type == 1)
 			transform.position = cam.ScreenToWorldPoint (new Vector3(0,0,8));
