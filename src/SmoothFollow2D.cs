@@ -22,14 +22,12 @@ public class SmoothFollow2D : MonoBehaviour
     {
         // Each axis is damped and written back on its own, so z never changes; velocity holds
         // SmoothDamp's state between frames.
-        float posX = Mathf.SmoothDamp(thisTransform.position.x, target.position.x, ref this.velocity.x, smoothTime);
-        Vector3 temp = thisTransform.position;
-        temp.x = posX;
-        thisTransform.position = temp;
+        Vector3 position = thisTransform.position;
+        position.x = Mathf.SmoothDamp(position.x, target.position.x, ref velocity.x, smoothTime);
+        thisTransform.position = position;
 
-        float posY = Mathf.SmoothDamp(thisTransform.position.y, target.position.y, ref this.velocity.y, smoothTime);
-        Vector3 tempY = thisTransform.position;
-        tempY.y = posY;
-        thisTransform.position = tempY;
+        position = thisTransform.position;
+        position.y = Mathf.SmoothDamp(position.y, target.position.y, ref velocity.y, smoothTime);
+        thisTransform.position = position;
     }
 }
